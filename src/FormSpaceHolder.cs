@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using BaseImplementModule.Commons.Forms;
 using CommonVariables;
-using Communication.Event;
 using Communication.Function;
 using Communication.Module;
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using BaseImplementModule.Commons.Forms;
 using Entities;
 using System.Windows.Forms;
-using BaseImplementModule.Commons.Args;
 
 namespace ModuleManager
 {

@@ -1,12 +1,5 @@
 using BaseImplementModule.Commons.Functions;
-using Communication.Commons.EventDataDefines;
 using ModuleManager.Functions.Forms;
-using Resources;
-using ExControls.Views;
-using BaseImplementModule.FactoryAbstracts;
-using ExControls;
-using GlacialShare;
-using SupportLibrary.Libraries;
 using Entities;
 using Monitors;
 using ISevicesLib;

@@ -511,7 +511,7 @@ namespace ModuleManager.Functions.Forms
                     {
                         if (Permission.IsAdmin())
                         {
-                            if (user_temp.RootAdmin != 1 && !Permission.IsAdmin())
+                            if (user_temp.RootAdmin != 1 && user_temp.Group.GroupState != 1)
                             {
                                 permissionService.DeleteUser(user_temp);
                                 Module.Show(typeof(UserAccountManagerForm));

@@ -1187,6 +1187,7 @@ namespace ModuleManager.Functions.Forms
             // A null group_entity marks add mode for UpdatePermissionForNewGroup and
             // CheckDataInput.
             this.group_entity = null;
+            InsertOrUpdate = false;
             this.Function.startEdit();
         }
 
@@ -1302,7 +1303,7 @@ namespace ModuleManager.Functions.Forms
             // on for correction.
             if (!this.CheckDataInput())
             {
-                // True comes only from bt_Modify_Click, and only Cancel resets it to false.
+                // True comes only from bt_Modify_Click; Add and Cancel reset it to false.
                 if (this.InsertOrUpdate)
                 {
                     // Controls go back to view mode before the service call. The list is refilled

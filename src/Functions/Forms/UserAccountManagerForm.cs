@@ -10,9 +10,6 @@ using ISevicesLib.Factories;
 using ISevicesLib;
 using AppcationExceptions;
 using ModuleManager.Commons;
-using ModuleManager.Commons.Instances;
-using BaseImplementModule.FactoryAbstracts;
-using Communication.Commons.EventDataDefines;
 using SupportLibrary.Forms;
 
 namespace ModuleManager.Functions.Forms
