@@ -26,7 +26,7 @@ namespace ModuleManager.Tests
         [Fact]
         public void J2_HeaderButtonsSwitchScreens()
         {
-            Ui.Run(() =>
+            Ui.InTempFolder(() => Ui.Run(() =>
             {
                 var host = Ui.Start("admin");
                 var holder = host.Module.FormSpaceHolder;
@@ -42,7 +42,7 @@ namespace ModuleManager.Tests
                 Assert.True(Ui.Active(holder, "bt_ModuleRegister"));
                 Assert.False(Ui.Active(holder, "bt_GroupManager"));
                 host.Hide();
-            });
+            }));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -85,6 +86,26 @@ namespace ModuleManager.Tests
                     return (T)field.GetValue(owner);
             }
             throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>
+        /// Runs the test in a new working folder, where the record file is written, and removes it.
+        /// </summary>
+        public static void InTempFolder(Action test)
+        {
+            string before = Environment.CurrentDirectory;
+            string folder = Path.Combine(Path.GetTempPath(), "md01-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                test();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = before;
+                Directory.Delete(folder, true);
+            }
         }
 
         public static object Call(object target, string method, params object[] args)
