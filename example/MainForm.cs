@@ -21,7 +21,7 @@ namespace Mainframe
         public MainForm(string userName)
         {
             this.Text = "Mainframe";
-            this.ClientSize = new System.Drawing.Size(1000, 620);
+            this.ClientSize = new System.Drawing.Size(1120, 660);
             this.Module = new ModuleManager.ModuleManagerModule();
             this.Module.init(this);
             this.modules.Add(this.Module);
