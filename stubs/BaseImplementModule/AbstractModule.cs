@@ -136,7 +136,6 @@ namespace BaseImplementModule.Commons.Module
                 this.forms.Add(formType, form);
                 form.connectHandler();
             }
-            form.Module = this;
             form.Function = this.currentFunction;
             Control.ControlCollection container = this.FormSpaceHolder.FormContainer;
             if (!container.Contains(form))

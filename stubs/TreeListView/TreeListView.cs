@@ -205,6 +205,7 @@ namespace System.Windows.Forms
             if (this.editors.TryGetValue(column, out old) && old.Parent != null)
                 old.Parent.Controls.Remove(old);
             editor.Visible = false;
+            // Its own binding context lets a data-bound editor fill its list before it has a parent.
             editor.BindingContext = new BindingContext();
             editor.KeyDown += new KeyEventHandler(this.editor_KeyDown);
             editor.Leave += new EventHandler(this.editor_Leave);
