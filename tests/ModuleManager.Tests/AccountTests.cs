@@ -100,7 +100,7 @@ namespace ModuleManager.Tests
                 var tree = Ui.Field<TreeListView>(form, "tlv_Permission");
                 Assert.Equal(new[] { "MD_01" }, Enumerable.Range(0, tree.Items.Count).Select(i => tree.Items[i].Text));
                 Ui.DoubleClick(tree, "MD_01", 0);
-                Assert.Equal(new[] { "MD_01", "MD_01_01", "MD_01_02", "MD_01_03" }, ((ListView)tree).Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "MD_01", "MD_01_01", "MD_01_02", "MD_01_03" }, Ui.Rows(tree));
                 Assert.Equal("Toàn quyền", Ui.Cell(tree, "MD_01_01", 2));
                 Assert.Equal("", Ui.Cell(tree, "MD_01_02", 2));
                 Assert.Equal("Chỉ xem", Ui.Cell(tree, "MD_01_03", 2));

@@ -46,7 +46,7 @@ namespace ModuleManager.Tests
                 Assert.Equal(new[] { "00000003", "Thư ký", "Thư ký y khoa", "Thư ký" },
                     new[] { "txt_GroupID", "txt_GroupName", "txt_Description", "cbb_GroupState" }.Select(n => Ui.Field<Control>(form, n).Text));
                 var tree = Tree(form);
-                Assert.Equal(new[] { "MD_01", "MD_01_01", "MD_01_02", "MD_01_03" }, ((ListView)tree).Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "MD_01", "MD_01_01", "MD_01_02", "MD_01_03" }, Ui.Rows(tree));
                 Assert.Equal("", Ui.Cell(tree, "MD_01_01", 2));
                 Assert.Equal("Không truy cập", Ui.Cell(tree, "MD_01_02", 2));
                 Assert.Equal("Chỉ xem", Ui.Cell(tree, "MD_01_03", 2));

@@ -168,6 +168,14 @@ namespace ModuleManager.Tests
         }
 
         /// <summary>
+        /// The first cells of the rows the tree shows.
+        /// </summary>
+        public static IEnumerable<string> Rows(TreeListView tree)
+        {
+            return ((ListView)tree).Items.Cast<ListViewItem>().Select(i => i.Text);
+        }
+
+        /// <summary>
         /// The text of a cell of the first row in the tree whose first cell is the text.
         /// </summary>
         public static string Cell(TreeListView tree, string row, int column)
