@@ -145,7 +145,7 @@ namespace ModuleManager.Tests
         /// </summary>
         public static void DoubleClick(TreeListView tree, string row, int column)
         {
-            ListViewItem item = ((ListView)tree).Items.Cast<ListViewItem>().First(i => i.Text == row);
+            ListViewItem item = Row(tree, row);
             System.Drawing.Rectangle bounds = item.GetBounds(ItemBoundsPortion.Entire);
             int x = 5;
             for (int i = 0; i < column; i++)
@@ -167,6 +167,11 @@ namespace ModuleManager.Tests
             Application.DoEvents();
         }
 
+        private static ListViewItem Row(TreeListView tree, string row)
+        {
+            return ((ListView)tree).Items.Cast<ListViewItem>().First(i => i.Text == row);
+        }
+
         /// <summary>
         /// The first cells of the rows the tree shows.
         /// </summary>
@@ -180,7 +185,7 @@ namespace ModuleManager.Tests
         /// </summary>
         public static string Cell(TreeListView tree, string row, int column)
         {
-            return ((ListView)tree).Items.Cast<ListViewItem>().First(i => i.Text == row).SubItems[column].Text;
+            return Row(tree, row).SubItems[column].Text;
         }
 
         /// <summary>
