@@ -41,6 +41,7 @@ namespace ModuleManager
             this.headerPanel_FunctionButton.Controls.Add(this.bt_ModuleRegister);
             this.headerPanel_FunctionButton.Controls.Add(this.bt_AccountManager);
             this.headerPanel_FunctionButton.Controls.Add(this.bt_GroupManager);
+            this.headerPanel_FunctionButton.Controls.Add(this.lb_FunctionTitle);
             this.headerPanel_FunctionButton.TabIndex = 1;
             // 
             // panel_FormHolder
@@ -58,7 +59,7 @@ namespace ModuleManager
             // 
             this.lb_FunctionTitle.AutoSize = true;
             this.lb_FunctionTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lb_FunctionTitle.Location = new System.Drawing.Point(34, 7);
+            this.lb_FunctionTitle.Location = new System.Drawing.Point(34, 45);
             this.lb_FunctionTitle.Name = "lb_FunctionTitle";
             this.lb_FunctionTitle.Size = new System.Drawing.Size(220, 16);
             this.lb_FunctionTitle.TabIndex = 0;

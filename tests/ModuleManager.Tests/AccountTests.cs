@@ -59,6 +59,22 @@ namespace ModuleManager.Tests
         }
 
         [Fact]
+        public void J5_AccountInsertedIntoAGroupWithNoRowIsListed()
+        {
+            Ui.Run(() =>
+            {
+                var host = Ui.Start("admin");
+                MemoryDatabase.Groups.Add(new GroupEntity { Id = 4, GroupName = "Kế toán", GroupState = 3 });
+                var service = ISevicesLib.Factories.AbstractServiceFactory.getServiceFactory().CreatePermissionServices();
+                service.InsertUser(new UserEntity { UserName = "em", Group = service.SelectGroupById(4), Employee = new EmployeeEntity { FullName = "Võ Văn Em" } });
+
+                var row = Users(host).Items.Cast<ListViewItem>().Single(i => i.Text == "00000006");
+                Assert.Equal("Kế toán", row.Group.Header);
+                host.Hide();
+            });
+        }
+
+        [Fact]
         public void J5_EmptyUserNameIsRefused()
         {
             Ui.Run(() =>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Entities;
@@ -99,6 +100,27 @@ namespace ModuleManager.Tests
                 Assert.Equal("Thư ký khoa", MemoryDatabase.Groups.Single(g => g.Id == 3).Description);
                 Assert.Equal(new[] { 1, 1, 1 }, Levels(3));
                 Assert.Equal("00000003", Groups(form).SelectedItems[0].Text);
+                host.Hide();
+            });
+        }
+
+        [Fact]
+        public void J13_ModuleRowDescriptionLeavesTheLevels()
+        {
+            Ui.Run(() =>
+            {
+                var host = Ui.Start("admin");
+                var form = OpenGroups(host);
+                Ui.Select(Groups(form), "00000003");
+                Ui.Click(form, "bt_Modify");
+                Ui.DoubleClick(Tree(form), "MD_01", 3);
+                var editor = Ui.Field<Dictionary<int, Control>>(Tree(form), "editors")[3];
+                editor.Text = "Ghi chú";
+                Ui.Call(editor, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                Ui.Click(form, "bt_Save");
+
+                Assert.Empty(Ui.Messages);
+                Assert.Equal(new[] { 3, 2 }, Levels(3));
                 host.Hide();
             });
         }

@@ -17,6 +17,7 @@ namespace ModuleManager.Tests
                 var holder = host.Module.FormSpaceHolder;
                 Assert.Equal(3, host.Module.Functions.Count);
                 Assert.Equal("Quản trị - Tài khoản", Ui.Field<Label>(holder, "lb_FunctionTitle").Text);
+                Assert.Same(host, Ui.Field<Label>(holder, "lb_FunctionTitle").FindForm());
                 Assert.True(Ui.Active(holder, "bt_AccountManager"));
                 Assert.IsType<UserAccountManagerForm>(Ui.Shown(host));
                 host.Hide();

@@ -671,7 +671,7 @@ namespace ModuleManager.Functions.Forms
                     this.tlv_Permission.Items.Add(m_item);
 
                     if (f_list == null)
-                        return;
+                        continue;
 
                     for (int j = 0; j < f_list.Count; j++)
                     {
@@ -813,13 +813,15 @@ namespace ModuleManager.Functions.Forms
             string s_temp = e.Label;
             Access_LevelEntity al_entity = null;
 
-            // The scan stops at the first level whose name equals the edited label, and al_entity
-            // is left pointing at the last entry examined.
+            // The scan stops at the first level whose name equals the edited label; al_entity stays
+            // null when none does.
             for (int i = 0; i < al_list.Count; i++)
             {
-                al_entity = al_list[i];
-                if (al_entity.AccessLevelName == s_temp)
+                if (al_list[i].AccessLevelName == s_temp)
+                {
+                    al_entity = al_list[i];
                     break;
+                }
             }
             object parent = this.tlv_Permission.SelectedItems[0].Parent;
             string temp = this.tlv_Permission.SelectedItems[0].Text;

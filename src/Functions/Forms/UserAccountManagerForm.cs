@@ -162,7 +162,7 @@ namespace ModuleManager.Functions.Forms
 
         /// <summary>
         /// The new row joins the group of the first existing row whose group Name equals the
-        /// entity's group Id.
+        /// entity's group Id; when no row has that group, the list is rebuilt, which creates it.
         /// </summary>
         public void AddItem(UserEntity entity)
         {
@@ -183,6 +183,8 @@ namespace ModuleManager.Functions.Forms
                     break;
                 }
             }
+            if (item == null)
+                this.LoadUser();
         }
 
         public void RemoveItem(UserEntity entity)
