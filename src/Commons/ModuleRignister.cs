@@ -29,10 +29,11 @@ namespace ModuleManager.Commons
                 string fileName = "C:\\Module.bin";
                 // Append mode puts each list after the earlier ones instead of replacing the file,
                 // so duplicates accumulate.
-                FileStream fs = new FileStream(fileName, FileMode.Append, FileAccess.Write);
-                BinaryFormatter bf = new BinaryFormatter();
-                bf.Serialize(fs, a);
-                fs.Close();
+                using (FileStream fs = new FileStream(fileName, FileMode.Append, FileAccess.Write))
+                {
+                    BinaryFormatter bf = new BinaryFormatter();
+                    bf.Serialize(fs, a);
+                }
             }
             catch
             {

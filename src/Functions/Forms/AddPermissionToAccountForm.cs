@@ -129,7 +129,7 @@ namespace ModuleManager.Functions.Forms
 
         private IList<Group_PermissionEntity> ListGroup_Permission()
         {
-            IList<Group_PermissionEntity> listGroup_Permission = null;
+            IList<Group_PermissionEntity> listGroup_Permission = new List<Group_PermissionEntity>();
             var serviceFactory = AbstractServiceFactory.getServiceFactory();
             var permissionService = serviceFactory.CreatePermissionServices();
             try
@@ -274,7 +274,7 @@ namespace ModuleManager.Functions.Forms
             TreeListViewItem tlvModuleItem = null;
             for (int i = 0; i < listModule.Count; i++)
             {
-                if (listModule[i].FKFunctionModule.Count == 0)
+                if (listModule[i].FKFunctionModule == null || listModule[i].FKFunctionModule.Count == 0)
                 {
                     continue;
                 }
