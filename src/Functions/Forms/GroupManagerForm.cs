@@ -18,8 +18,8 @@ namespace ModuleManager.Functions.Forms
         /// for access level description.
         /// </summary>
         private const int FUNCTION_COLUMN = 0;
-        private const int ACCESSLEVEL_COLUNM = 2;
-        private const int ACCESSLEVELDESCRIPTION_COLUNM = 3;
+        private const int ACCESSLEVEL_COLUMN = 2;
+        private const int ACCESSLEVELDESCRIPTION_COLUMN = 3;
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Button bt_Add;
         private System.Windows.Forms.Button bt_Modify;
@@ -699,17 +699,17 @@ namespace ModuleManager.Functions.Forms
                                 // SubItems[2].Tag carries the chosen Access_LevelEntity. Both save
                                 // paths read it, and a row whose tag stays null is skipped on
                                 // save, which means no permission is stored for it.
-                                f_item.SubItems[2].Tag = al_entity;
+                                f_item.SubItems[ACCESSLEVEL_COLUMN].Tag = al_entity;
                             }
                             else
                             {
                                 f_item.SubItems.Add("");
                                 f_item.SubItems.Add("");
-                                f_item.SubItems[2].Tag = null;
+                                f_item.SubItems[ACCESSLEVEL_COLUMN].Tag = null;
                             }
                             // SubItems[0].Tag holds the function. Both save paths need this tag to
                             // be non-null to build a permission.
-                            f_item.SubItems[0].Tag = f_entity;
+                            f_item.SubItems[FUNCTION_COLUMN].Tag = f_entity;
                             // The row Tag is the stored Group_PermissionEntity, or null when the
                             // group has none for this function. UpdatePermissionForGroup reuses
                             // it, so the existing entity is updated in place.
@@ -751,11 +751,11 @@ namespace ModuleManager.Functions.Forms
                 cbb_AccessLevel.DataSource = al_list;
                 // The column indices must match the order of the grid columns: 0 code, 1 name, 2
                 // access level, 3 description.
-                this.tlv_Permission.setEditor(ACCESSLEVEL_COLUNM, cbb_AccessLevel);
+                this.tlv_Permission.setEditor(ACCESSLEVEL_COLUMN, cbb_AccessLevel);
 
                 TextBox t_Box = new TextBox();
                 t_Box.TextChanged += new System.EventHandler(this.textbox_TextChanged);
-                this.tlv_Permission.setEditor(ACCESSLEVELDESCRIPTION_COLUNM, t_Box);
+                this.tlv_Permission.setEditor(ACCESSLEVELDESCRIPTION_COLUMN, t_Box);
             }
             catch (AppcationExceptions.CommonException gex)
             {
@@ -843,9 +843,9 @@ namespace ModuleManager.Functions.Forms
                             f_item_temp = f_item_p.Items[i];
                             if (f_item_temp == null)
                                 continue;
-                            f_item_temp.SubItems[2].Text = s_temp;
+                            f_item_temp.SubItems[ACCESSLEVEL_COLUMN].Text = s_temp;
                             if (al_entity != null)
-                                f_item_temp.SubItems[2].Tag = al_entity;
+                                f_item_temp.SubItems[ACCESSLEVEL_COLUMN].Tag = al_entity;
                         }
                         break;
                     }
@@ -883,8 +883,8 @@ namespace ModuleManager.Functions.Forms
                         f_item_temp = f_item_p.Items[i];
                         if (f_item_temp == null)
                             continue;
-                        al_entity = f_item_temp.SubItems[2].Tag as Access_LevelEntity;
-                        f_entity = f_item_temp.SubItems[0].Tag as FunctionEntity;
+                        al_entity = f_item_temp.SubItems[ACCESSLEVEL_COLUMN].Tag as Access_LevelEntity;
+                        f_entity = f_item_temp.SubItems[FUNCTION_COLUMN].Tag as FunctionEntity;
                         gp_entity = f_item_temp.Tag as Group_PermissionEntity;
 
                         if ((al_entity != null) && (f_entity != null))
@@ -900,7 +900,7 @@ namespace ModuleManager.Functions.Forms
                             gp_entity.AccessLevel = al_entity;
                             // The note is taken from the displayed text of the description column,
                             // not from an editor tag.
-                            gp_entity.Description = f_item_temp.SubItems[ACCESSLEVELDESCRIPTION_COLUNM].Text;
+                            gp_entity.Description = f_item_temp.SubItems[ACCESSLEVELDESCRIPTION_COLUMN].Text;
                             gp_list.Add(gp_entity);
                         }
                     }
@@ -950,8 +950,8 @@ namespace ModuleManager.Functions.Forms
                         f_item_temp = f_item_p.Items[i];
                         if (f_item_temp == null)
                             continue;
-                        al_entity = f_item_temp.SubItems[2].Tag as Access_LevelEntity;
-                        f_entity = f_item_temp.SubItems[0].Tag as FunctionEntity;
+                        al_entity = f_item_temp.SubItems[ACCESSLEVEL_COLUMN].Tag as Access_LevelEntity;
+                        f_entity = f_item_temp.SubItems[FUNCTION_COLUMN].Tag as FunctionEntity;
 
                         if ((al_entity != null) && (f_entity != null))
                         {
@@ -969,7 +969,7 @@ namespace ModuleManager.Functions.Forms
                             gp_entity.Function = f_entity;
                             gp_entity.AccessLevel = al_entity;
                             gp_entity.Description =
-                                f_item_temp.SubItems[ACCESSLEVELDESCRIPTION_COLUNM].Text;
+                                f_item_temp.SubItems[ACCESSLEVELDESCRIPTION_COLUMN].Text;
                             gp_list.Add(gp_entity);
                         }
                     }
