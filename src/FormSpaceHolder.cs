@@ -69,17 +69,17 @@ namespace ModuleManager
         {
             // The function ids here must match the ids tagged in Init, or the highlight will not
             // follow the click.
-            Module.activeWithFunction("MD_01_02");
+            Module.activeWithFunction(Commons.Constants.GROUP_MANAGER_FUNCTION_ID);
         }
 
         private void bt_ModuleRegister_Click(object sender, EventArgs e)
         {
-            Module.activeWithFunction("MD_01_01");
+            Module.activeWithFunction(Commons.Constants.MODULE_MANAGER_FUNCTION_ID);
         }
 
         private void bt_AccountManager_Click(object sender, EventArgs e)
         {
-            Module.activeWithFunction("MD_01_03");
+            Module.activeWithFunction(Commons.Constants.USER_ACCOUNT_MANAGER_ID);
         }
         #endregion
 
@@ -98,9 +98,9 @@ namespace ModuleManager
         {
             // Each function's Tag holds its button, which lets the active and inactive handlers
             // find which button to highlight.
-            this.Module.getFunctionWithId("MD_01_02").Tag = bt_GroupManager;
-            this.Module.getFunctionWithId("MD_01_01").Tag = bt_ModuleRegister;
-            this.Module.getFunctionWithId("MD_01_03").Tag = bt_AccountManager;
+            this.Module.getFunctionWithId(Commons.Constants.GROUP_MANAGER_FUNCTION_ID).Tag = bt_GroupManager;
+            this.Module.getFunctionWithId(Commons.Constants.MODULE_MANAGER_FUNCTION_ID).Tag = bt_ModuleRegister;
+            this.Module.getFunctionWithId(Commons.Constants.USER_ACCOUNT_MANAGER_ID).Tag = bt_AccountManager;
 
             // This is a second OnActiveFunction handler, separate from the title one; it only
             // toggles the button highlight.

@@ -10,11 +10,11 @@ namespace ModuleManager
     {
         /// <summary>
         /// Names UserAccountManager's FunctionID, so account management is the function this module
-        /// starts with. Keep both strings identical.
+        /// starts with.
         /// </summary>
         public override string StartFunctionID
         {
-            get { return "MD_01_03"; }
+            get { return Commons.Constants.USER_ACCOUNT_MANAGER_ID; }
         }
 
         protected override void InitModule()
@@ -34,7 +34,7 @@ namespace ModuleManager
 
         public override string ModuleID
         {
-            get { return "MD_01"; }
+            get { return Commons.Constants.MODULE_ID; }
         }
 
         public override string ModuleName

@@ -38,7 +38,7 @@ namespace ModuleManager.Functions
         {
             // Shares the "MD_01" prefix with the module ID. The module's start function is
             // MD_01_03, not this one.
-            get { return "MD_01_01"; }
+            get { return Commons.Constants.MODULE_MANAGER_FUNCTION_ID; }
         }
 
         public override string FunctionName

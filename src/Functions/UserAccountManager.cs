@@ -32,9 +32,7 @@ namespace ModuleManager.Functions
 
         public override string FunctionID
         {
-            // Must stay equal to ModuleManagerModule.StartFunctionID. Changing only one side
-            // breaks the link to the default function.
-            get { return "MD_01_03"; }
+            get { return Commons.Constants.USER_ACCOUNT_MANAGER_ID; }
         }
 
         public override string FunctionName

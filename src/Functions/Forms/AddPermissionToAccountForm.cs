@@ -17,12 +17,12 @@ namespace ModuleManager.Functions.Forms
         public AddPermissionToAccountForm()
         {
             InitializeComponent();
-            FunctionID = "MD_01_03";
+            FunctionID = Commons.Constants.USER_ACCOUNT_MANAGER_ID;
         }
         public AddPermissionToAccountForm(UserEntity user)
         {
             InitializeComponent();
-            FunctionID = "MD_01_03";
+            FunctionID = Commons.Constants.USER_ACCOUNT_MANAGER_ID;
             User = user;
         }
 

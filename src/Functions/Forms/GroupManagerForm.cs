@@ -80,7 +80,7 @@ namespace ModuleManager.Functions.Forms
         public GroupManagerForm()
         {
             InitializeComponent();
-            this.FunctionID = "MD_01_02";
+            this.FunctionID = Commons.Constants.GROUP_MANAGER_FUNCTION_ID;
         }
 
         public override void connectHandler()
