@@ -14,15 +14,15 @@ namespace ModuleManager.Commons
     /// </summary>
     public class ReadWriteFile : InterfaceRegister.AbsRegister
     {
-        public bool WriteToFile(System.Collections.ArrayList a)
+        public bool WriteToFile(System.Collections.ArrayList record)
         {
-            if (WriteFile(a))
+            if (WriteFile(record))
                 return true;
             else
                 return false;
         }
 
-        private static bool WriteFile(System.Collections.ArrayList a)
+        private static bool WriteFile(System.Collections.ArrayList record)
         {
             try
             {
@@ -32,7 +32,7 @@ namespace ModuleManager.Commons
                 using (FileStream fs = new FileStream(fileName, FileMode.Append, FileAccess.Write))
                 {
                     BinaryFormatter bf = new BinaryFormatter();
-                    bf.Serialize(fs, a);
+                    bf.Serialize(fs, record);
                 }
             }
             catch
@@ -49,8 +49,8 @@ namespace ModuleManager.Commons
 
         private static System.Collections.Generic.List<System.Collections.ArrayList> Read()
         {
-            System.Collections.Generic.List<System.Collections.ArrayList> a = new System.Collections.Generic.List<System.Collections.ArrayList>();
-            System.Collections.ArrayList A = new System.Collections.ArrayList();
+            System.Collections.Generic.List<System.Collections.ArrayList> records = new System.Collections.Generic.List<System.Collections.ArrayList>();
+            System.Collections.ArrayList record = new System.Collections.ArrayList();
 
             string fileName = "C:\\Module.bin";
             // OpenOrCreate makes a missing file an empty one, so the first read returns an empty
@@ -66,15 +66,15 @@ namespace ModuleManager.Commons
             {
                 try
                 {
-                    A = (ArrayList)bf.Deserialize(fs);
+                    record = (ArrayList)bf.Deserialize(fs);
                 }
                 catch
                 {
                     fs.Close();
-                    return a;
+                    return records;
                 }
 
-                a.Add(A);
+                records.Add(record);
             }
         }
 

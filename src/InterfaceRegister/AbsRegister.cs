@@ -8,7 +8,7 @@ namespace InterfaceRegister
     /// </summary>
     public interface AbsRegister
     {
-        bool WriteToFile(ArrayList MR);
+        bool WriteToFile(ArrayList record);
         List<ArrayList> ReadFile();
     }
 }

@@ -77,16 +77,16 @@ namespace ModuleManager.Functions.Forms
                 listModule = moduleService.SelectAllModule(false);
                 for (int j = 0; j < listModule.Count; j++)
                 {
-                    bool flag = false;
+                    bool licensed = false;
                     for (int i = 0; i < Module.Mainframe.getListModuleByLicenseKey().Count; i++)
                     {
                         if (listModule[j].Id == Module.Mainframe.getListModuleByLicenseKey()[i].ModuleID)
                         {
-                            flag = true;
+                            licensed = true;
                             break;
                         }
                     }
-                    if (flag)
+                    if (licensed)
                         list.Add(listModule[j]);
                 }
             }
@@ -151,7 +151,7 @@ namespace ModuleManager.Functions.Forms
         }
 
 
-        private IList<Group_PermissionEntity> SelectGroup_PermisstionByGroup(GroupEntity group)
+        private IList<Group_PermissionEntity> SelectGroup_PermissionByGroup(GroupEntity group)
         {
             IList<Group_PermissionEntity> list = new List<Group_PermissionEntity>();
             for (int i = 0; i < listGroup_Permission.Count; i++)
@@ -176,11 +176,11 @@ namespace ModuleManager.Functions.Forms
                     return User.Additional_User_PermissionListByUserID[i].AccessLevel;
                 }
             }
-            for (int j = 0; j < SelectGroup_PermisstionByGroup(group).Count; j++)
+            for (int j = 0; j < SelectGroup_PermissionByGroup(group).Count; j++)
             {
-                if (SelectGroup_PermisstionByGroup(group)[j].Id.FunctionID == functionEntity.Id)
+                if (SelectGroup_PermissionByGroup(group)[j].Id.FunctionID == functionEntity.Id)
                 {
-                    return SelectGroup_PermisstionByGroup(group)[j].AccessLevel;
+                    return SelectGroup_PermissionByGroup(group)[j].AccessLevel;
                 }
             }
 
@@ -370,7 +370,7 @@ namespace ModuleManager.Functions.Forms
                 FunctionEntity function = null;
                 Access_LevelEntity level = null;
                 GroupEntity group = cbbNhomUser.SelectedValue as GroupEntity;
-                IList<Group_PermissionEntity> listPermission = SelectGroup_PermisstionByGroup(group);
+                IList<Group_PermissionEntity> listPermission = SelectGroup_PermissionByGroup(group);
                 Additional_User_PermissionEntity addPermission = null;
                 IList<Additional_User_PermissionEntity> list = new List<Additional_User_PermissionEntity>();
                 int count = User.Additional_User_PermissionListByUserID.Count;

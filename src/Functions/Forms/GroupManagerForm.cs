@@ -810,30 +810,30 @@ namespace ModuleManager.Functions.Forms
         /// <param name="e"></param>
         private void tlv_Permission_AfterLabelEdit(object sender, TreeListViewLabelEditEventArgs e)
         {
-            string s_temp = e.Label;
+            string label = e.Label;
             Access_LevelEntity al_entity = null;
 
             // The scan stops at the first level whose name equals the edited label; al_entity stays
             // null when none does.
             for (int i = 0; i < al_list.Count; i++)
             {
-                if (al_list[i].AccessLevelName == s_temp)
+                if (al_list[i].AccessLevelName == label)
                 {
                     al_entity = al_list[i];
                     break;
                 }
             }
             object parent = this.tlv_Permission.SelectedItems[0].Parent;
-            string temp = this.tlv_Permission.SelectedItems[0].Text;
+            string itemText = this.tlv_Permission.SelectedItems[0].Text;
             // An edit on a top-level module row with text copies the typed level name onto every
             // function row under that module. A tag is set only when an access level was found.
-            if ((parent == null) && (temp != ""))
+            if ((parent == null) && (itemText != ""))
             {
                 TreeListViewItem f_item_p = new TreeListViewItem();
                 TreeListViewItem f_item_temp = new TreeListViewItem();
                 for (int count = 0; count < this.tlv_Permission.Items.Count; count++)
                 {
-                    if (this.tlv_Permission.Items[count].Text == temp)
+                    if (this.tlv_Permission.Items[count].Text == itemText)
                     {
                         f_item_p = this.tlv_Permission.Items[count];
                         if (f_item_p == null)
@@ -843,7 +843,7 @@ namespace ModuleManager.Functions.Forms
                             f_item_temp = f_item_p.Items[i];
                             if (f_item_temp == null)
                                 continue;
-                            f_item_temp.SubItems[ACCESSLEVEL_COLUMN].Text = s_temp;
+                            f_item_temp.SubItems[ACCESSLEVEL_COLUMN].Text = label;
                             if (al_entity != null)
                                 f_item_temp.SubItems[ACCESSLEVEL_COLUMN].Tag = al_entity;
                         }
@@ -1258,10 +1258,10 @@ namespace ModuleManager.Functions.Forms
         {
             // The result is true when the input is invalid, so callers save only when it returns
             // false.
-            bool temp = false;
+            bool invalid = false;
             if (txt_GroupName.Text == "")
             {
-                temp = true;
+                invalid = true;
                 ExMessageBox.Show("Bạn phải đặt tên cho nhóm!", "Thông báo", System.Windows.Forms.MessageBoxButtons.OK,
                     System.Windows.Forms.MessageBoxIcon.Information);
                 txt_GroupName.Focus();
@@ -1280,11 +1280,11 @@ namespace ModuleManager.Functions.Forms
                             // duplicate.
                             if (group_entity.Id == group_list[i].Id)
                             {
-                                temp = false;
+                                invalid = false;
                                 continue;
                             }
                         }
-                        temp = true;
+                        invalid = true;
                         ExMessageBox.Show("Tên này đã trùng với tên nhóm đã có!", "Thông báo",
                             System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                         break;
@@ -1292,7 +1292,7 @@ namespace ModuleManager.Functions.Forms
                 }
                 txt_GroupName.Focus();
             }
-            return temp;
+            return invalid;
         }
         /// <summary>
         /// insert hoac update thong tin vao database

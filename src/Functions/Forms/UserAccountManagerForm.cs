@@ -87,13 +87,13 @@ namespace ModuleManager.Functions.Forms
             // headers.
             this.lvUser.Items.Clear();
             this.lvUser.Groups.Clear();
-            AbstractServiceFactory sericeFactory = AbstractServiceFactory.getServiceFactory();
-            IPermissionServices permisionService = sericeFactory.CreatePermissionServices();
+            AbstractServiceFactory serviceFactory = AbstractServiceFactory.getServiceFactory();
+            IPermissionServices permissionService = serviceFactory.CreatePermissionServices();
             try
             {
                 // On an exception the rows added so far stay in the list and the error is shown in
                 // a message box.
-                IList<UserEntity> users = permisionService.SelectAllUser(false);
+                IList<UserEntity> users = permissionService.SelectAllUser(false);
                 ListViewGroup grp = null;
                 ListViewItem item = null;
 
@@ -205,8 +205,8 @@ namespace ModuleManager.Functions.Forms
         /// </summary>
         private void DeleteUser()
         {
-            AbstractServiceFactory sericeFactory = AbstractServiceFactory.getServiceFactory();
-            IPermissionServices permissionServices = sericeFactory.CreatePermissionServices();
+            AbstractServiceFactory serviceFactory = AbstractServiceFactory.getServiceFactory();
+            IPermissionServices permissionServices = serviceFactory.CreatePermissionServices();
             try
             {
                 UserEntity entity = this.GetSelectedUserEntity();
