@@ -380,7 +380,6 @@ namespace ModuleManager.Functions.Forms
                     tlvModule = tlv_Permission.Items[i];
                     if (tlvModule == null)
                         continue;
-                    ModuleEntity module = tlvModule.Tag as ModuleEntity;
 
                     for (int j = 0; j < tlvModule.Items.Count; j++)
                     {

@@ -642,7 +642,6 @@ namespace ModuleManager.Functions.Forms
             this.LoadAccessLevelSetting();
 
             ISevicesLib.Factories.AbstractServiceFactory fac = ISevicesLib.Factories.AbstractServiceFactory.getServiceFactory();
-            ISevicesLib.IModuleComponentServices mc_service = fac.CreateModuleComponentServices();
             ISevicesLib.IPermissionServices p_service = fac.CreatePermissionServices();
 
             try
@@ -744,11 +743,10 @@ namespace ModuleManager.Functions.Forms
             ISevicesLib.IModuleComponentServices mc_service = fac.CreateModuleComponentServices();
             try
             {
-                IList<Access_LevelEntity> al_list = mc_service.SelectAllAccessLevel();
-                this.al_list = al_list;
+                this.al_list = mc_service.SelectAllAccessLevel();
                 cbb_AccessLevel.DisplayMember = "AccessLevelName";
                 cbb_AccessLevel.ValueMember = "Handle";
-                cbb_AccessLevel.DataSource = al_list;
+                cbb_AccessLevel.DataSource = this.al_list;
                 // The column indices must match the order of the grid columns: 0 code, 1 name, 2
                 // access level, 3 description.
                 this.tlv_Permission.setEditor(ACCESSLEVEL_COLUMN, cbb_AccessLevel);
@@ -860,17 +858,12 @@ namespace ModuleManager.Functions.Forms
         /// <returns></returns>
         public IList<Group_PermissionEntity> UpdatePermissionForNewGroup()
         {
-            ISevicesLib.Factories.AbstractServiceFactory fac = ISevicesLib.Factories.AbstractServiceFactory.getServiceFactory();
-            ISevicesLib.IModuleComponentServices mc_service = fac.CreateModuleComponentServices();
-            ISevicesLib.IPermissionServices p_service = fac.CreatePermissionServices();
-
             FunctionEntity f_entity = null;
             Access_LevelEntity al_entity = null;
             Group_PermissionEntity gp_entity = null;
             TreeListViewItem f_item_p = new TreeListViewItem();
             TreeListViewItem f_item_temp = new TreeListViewItem();
             IList<Group_PermissionEntity> gp_list = new List<Group_PermissionEntity>();
-            Group_PermissionPK gp_PK = null;
             try
             {
                 for (int count = 0; count < this.tlv_Permission.Items.Count; count++)
@@ -925,10 +918,6 @@ namespace ModuleManager.Functions.Forms
         /// <returns></returns>
         public IList<Group_PermissionEntity> UpdatePermissionForGroup()
         {
-            ISevicesLib.Factories.AbstractServiceFactory fac = ISevicesLib.Factories.AbstractServiceFactory.getServiceFactory();
-            ISevicesLib.IModuleComponentServices mc_service = fac.CreateModuleComponentServices();
-            ISevicesLib.IPermissionServices p_service = fac.CreatePermissionServices();
-
             FunctionEntity f_entity = null;
             Access_LevelEntity al_entity = null;
             Group_PermissionEntity gp_entity = null;
