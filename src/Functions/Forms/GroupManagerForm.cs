@@ -1101,14 +1101,14 @@ namespace ModuleManager.Functions.Forms
                         System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question);
                     if (dr == System.Windows.Forms.DialogResult.Yes)
                     {
-                        IList<UserEntity> u_entity = p_service.SelectUserByGroupID(g_entity.Id);
+                        IList<UserEntity> u_list = p_service.SelectUserByGroupID(g_entity.Id);
                         // A group is deleted only when no user belongs to it.
-                        if (u_entity.Count <= 0)
+                        if (u_list.Count <= 0)
                         {
                             // The group's permission rows are fetched and passed along, so they
                             // are deleted together with the group.
-                            IList<Group_PermissionEntity> gp_entity = p_service.SelectGPByGroupID(g_entity.Id);
-                            mc_service.DeleteGroupWithGroupPermissionList(g_entity, gp_entity);
+                            IList<Group_PermissionEntity> gp_list = p_service.SelectGPByGroupID(g_entity.Id);
+                            mc_service.DeleteGroupWithGroupPermissionList(g_entity, gp_list);
                         }
                         else
                         {
